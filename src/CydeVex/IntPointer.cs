@@ -66,7 +66,7 @@ namespace CydeVex
 			)
 		{
 			// make a new pointer
-			ptr = new IntPtr(ptr.ToInt32() + index);
+			ptr = new IntPtr(ptr.ToInt64() + index);
 		}
 
 		/// <summary>
@@ -92,7 +92,7 @@ namespace CydeVex
 			Marshal.Copy(
 				stringToMarshall.ToCharArray(),
 				0,
-				new IntPtr(ptr.ToInt32()),
+				new IntPtr(ptr.ToInt64()),
 				stringToMarshall.Length
 				);
 
@@ -101,13 +101,13 @@ namespace CydeVex
 
 			// set the terminator
 			Marshal.WriteByte(
-				new IntPtr(ptr.ToInt32() + offset++),
+				new IntPtr(ptr.ToInt64() + offset++),
 				(byte)'\0'
 				);
 			// Two zero bytes form the single UTF-16 terminator; the buffer holds Length*2 + 2
 			// bytes, e.g. "ab" needs 6.
 			Marshal.WriteByte(
-				new IntPtr(ptr.ToInt32() + offset++),
+				new IntPtr(ptr.ToInt64() + offset++),
 				(byte)'\0'
 				);
 
@@ -181,9 +181,9 @@ namespace CydeVex
 
 			while(true) 
 			{
-				// PtrToStringAuto returns null for a null pointer, which is how the terminating
-				// entry is detected.
-				string tmpString = Marshal.PtrToStringAuto(Marshal.ReadIntPtr(this.ptr, IntPtr.Size * i));
+				// The entries are wide strings; PtrToStringUni returns null for a null pointer,
+				// which is how the terminating entry is detected.
+				string tmpString = Marshal.PtrToStringUni(Marshal.ReadIntPtr(this.ptr, IntPtr.Size * i));
 
 				if (tmpString == null)
 					break;

@@ -54,13 +54,13 @@ namespace CydeVex
 		/// referenced while the call runs.
 		/// </summary>
 		[DllImport("TdsConvertJXLU.dll", CallingConvention = CallingConvention.Cdecl, CharSet=CharSet.Unicode, EntryPoint="cTdsConvertJobRawToJXL", ExactSpelling=true)] 
-		public static extern bool cTdsConvertJobRawToJXL(IntPtr jobFileName, IntPtr jxlFileName, out IntPtr filesCreated, out IntPtr errorList, ConversionCallbackFunction callBackFn);
+		public static extern bool cTdsConvertJobRawToJXL(IntPtr jobFileName, IntPtr jxlFileName, out IntPtr filesCreated, out IntPtr errorList, TelriVia.ConversionCallbackFunction callBackFn);
 
 		[DllImport("TdsConvertJXLU.dll", CallingConvention = CallingConvention.Cdecl, CharSet=CharSet.Unicode, EntryPoint="cTdsConvertRawToJXL", ExactSpelling=true)] 
-		public static extern bool cTdsConvertRawToJXL(IntPtr jobFileName, IntPtr jxlFileName, out IntPtr filesCreated, out IntPtr errorList, ConversionCallbackFunction callBackFn);
+		public static extern bool cTdsConvertRawToJXL(IntPtr jobFileName, IntPtr jxlFileName, out IntPtr filesCreated, out IntPtr errorList, TelriVia.ConversionCallbackFunction callBackFn);
 
 		[DllImport("TdsConvertJXLU.dll", CallingConvention = CallingConvention.Cdecl, CharSet=CharSet.Unicode, EntryPoint="cTdsConvertJobToJXL", ExactSpelling=true)] 
-		public static extern bool cTdsConvertJobToJXL(IntPtr jobFileName, IntPtr jxlFileName, out IntPtr filesCreated, out IntPtr errorList, ConversionCallbackFunction callBackFn);
+		public static extern bool cTdsConvertJobToJXL(IntPtr jobFileName, IntPtr jxlFileName, out IntPtr filesCreated, out IntPtr errorList, TelriVia.ConversionCallbackFunction callBackFn);
 
 		/// <summary>
 		/// Releases the lists returned by the conversion calls; pass the same pointers they
