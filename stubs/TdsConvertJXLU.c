@@ -107,7 +107,7 @@ static int convert(const char **paths, int count, const uint16_t *jxl, uint16_t 
 	char *jxlPath = utf16_to_utf8(jxl), *line = NULL, *fields[5], *name;
 	size_t capacity = 0, errors = 0, jxlLength = 0;
 	long total = 0, done = 0;
-	int points = 0, i, lineNumber;
+	int points = 0, percent = 0, i, lineNumber;
 	FILE *in, *out;
 
 	*filesCreated = NULL;
@@ -163,8 +163,12 @@ static int convert(const char **paths, int count, const uint16_t *jxl, uint16_t 
 				}
 				free(copy);
 			}
-			if (!report(callback, JXLConversionRunning, total ? (int)(done * 100 / total) : 100, ""))
-				lastError = JXLConversionFail;
+			/* the callback hears of each line that moves the percentage */
+			if (total && done * 100 / total != percent) {
+				percent = (int)(done * 100 / total);
+				if (!report(callback, JXLConversionRunning, percent, ""))
+					lastError = JXLConversionFail;
+			}
 		}
 		fclose(in);
 	}

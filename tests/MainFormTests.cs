@@ -94,7 +94,7 @@ namespace CydeVex.Tests
 		[Fact]
 		public void StopDuringAConversionLeavesNoJxl()
 		{
-			string job = Write("long.job", string.Concat(System.Linq.Enumerable.Repeat("P1,1,2,3\n", 20000)));
+			string job = Write("long.job", string.Concat(System.Linq.Enumerable.Repeat("P1,1,2,3\n", 200000)));
 			Assert.Contains(string.Format(Resources.errorFailedToConvertJobToJxlFile, "JXLConversionFail"), Convert(job, stop: true));
 			Assert.False(File.Exists(Path.Combine(folder, "long.jxl")));
 		}
