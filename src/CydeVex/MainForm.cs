@@ -131,10 +131,11 @@ namespace CydeVex
 		private void FillStyleSheets(string styleSheetFile, string selectedName)
 		{
 			styleSheetComboBox.Items.Clear();
-			if (styleSheetFile.Length == 0 || !Directory.Exists(Path.GetDirectoryName(styleSheetFile)))
+			string folder = styleSheetFile.Length == 0 ? "" : Path.GetDirectoryName(styleSheetFile);
+			if (!Directory.Exists(folder))
 				return;
 
-			foreach (string file in Directory.GetFiles(Path.GetDirectoryName(styleSheetFile), "*.xsl"))
+			foreach (string file in Directory.GetFiles(folder, "*.xsl"))
 				styleSheetComboBox.Items.Add(Path.GetFileNameWithoutExtension(file));
 			styleSheetComboBox.SelectedItem = selectedName;
 		}
@@ -312,10 +313,13 @@ namespace CydeVex
 						AddResult(error);
 				}
 
-				if (converted && useStyleSheetCheckBox.Checked)
-					ApplyStyleSheet(jxlFile);
-				else if (converted)
-					OpenWhenDone(jxlFile);
+				if (converted)
+				{
+					if (useStyleSheetCheckBox.Checked)
+						ApplyStyleSheet(jxlFile);
+					else
+						OpenWhenDone(jxlFile);
+				}
 			}
 
 			stopButton.Enabled = false;
