@@ -9,7 +9,7 @@ namespace CydeVex
 	/// </summary>
 	public class IntPointer
 	{
-		// internal vairables
+		// internal variables
 
 		// Hold onto if this pointer was allocated.
 		private bool marshallAlloced;
@@ -60,13 +60,13 @@ namespace CydeVex
 		/// <summary>
 		/// Add an offset to the pointer, helps when moving around an array of pointer values.
 		/// </summary>
-		/// <param name="index"></param>
+		/// <param name="offset"></param>
 		public void AddToPointer(
-			int index
+			int offset
 			)
 		{
 			// make a new pointer
-			ptr = new IntPtr(ptr.ToInt64() + index);
+			ptr = new IntPtr(ptr.ToInt64() + offset);
 		}
 
 		/// <summary>
@@ -84,7 +84,7 @@ namespace CydeVex
 			int offset = 0;
 
 			// allocate a new buffer
-			ptr = System.Runtime.InteropServices.Marshal.AllocHGlobal(
+			ptr = Marshal.AllocHGlobal(
 				(stringToMarshall.Length * 2) + 2
 				);
 
@@ -92,7 +92,7 @@ namespace CydeVex
 			Marshal.Copy(
 				stringToMarshall.ToCharArray(),
 				0,
-				new IntPtr(ptr.ToInt64()),
+				ptr,
 				stringToMarshall.Length
 				);
 
