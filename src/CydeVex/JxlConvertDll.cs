@@ -57,7 +57,7 @@ namespace CydeVex
 		public static extern bool cTdsConvertJobRawToJXL(IntPtr jobFileName, IntPtr jxlFileName, out IntPtr filesCreated, out IntPtr errorList, TelriVia.ConversionCallbackFunction callBackFn);
 
 		[DllImport("TdsConvertJXLU.dll", CallingConvention = CallingConvention.Cdecl, CharSet=CharSet.Unicode, EntryPoint="cTdsConvertRawToJXL", ExactSpelling=true)] 
-		public static extern bool cTdsConvertRawToJXL(IntPtr jobFileName, IntPtr jxlFileName, out IntPtr filesCreated, out IntPtr errorList, TelriVia.ConversionCallbackFunction callBackFn);
+		public static extern bool cTdsConvertRawToJXL(IntPtr rawFileName, IntPtr jxlFileName, out IntPtr filesCreated, out IntPtr errorList, TelriVia.ConversionCallbackFunction callBackFn);
 
 		[DllImport("TdsConvertJXLU.dll", CallingConvention = CallingConvention.Cdecl, CharSet=CharSet.Unicode, EntryPoint="cTdsConvertJobToJXL", ExactSpelling=true)] 
 		public static extern bool cTdsConvertJobToJXL(IntPtr jobFileName, IntPtr jxlFileName, out IntPtr filesCreated, out IntPtr errorList, TelriVia.ConversionCallbackFunction callBackFn);
