@@ -188,7 +188,8 @@ static int convert(const char **paths, int count, const uint16_t *jxl, uint16_t 
 		jxlLength++;
 	*filesCreated = calloc(jxlLength + 2, sizeof(uint16_t));
 	memcpy(*filesCreated, jxl, jxlLength * sizeof(uint16_t));
-	return report(callback, JXLConversionEnd, 100, "Conversion finished"), 1;
+	report(callback, JXLConversionEnd, 100, "Conversion finished");
+	return 1;
 }
 
 /* 1 (jftJobFile) for an existing *.job, 2 (jftRawFile) for an existing *.raw, else 0. */
